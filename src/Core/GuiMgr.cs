@@ -1,7 +1,9 @@
 using System;
 using System.Collections.ObjectModel;
 using Miyagi.Controls;
+using Miyagi.Internals;
 using Miyagi.Serialization;
+using MOIS;
 
 namespace Miyagi.Core
 {
@@ -13,6 +15,8 @@ namespace Miyagi.Core
 		#region Fields
 
 		private static Collection<BaseControl> controls = new Collection<BaseControl>();
+		private static BaseControl mouseOverControl;
+		private static Position mousePosition;
 		private static MaterialSchemeCollection materialSchemeList = new MaterialSchemeCollection();
 		private static XmlSerializer xmlSerializer = new XmlSerializer();
 
@@ -34,6 +38,25 @@ namespace Miyagi.Core
 		public static MaterialSchemeCollection MaterialSchemeList
 		{
 			get { return materialSchemeList; }
+		}
+
+		/// <summary>
+		/// Gets the last control whose rectangle holds the mouse, or null.
+		/// </summary>
+		private static BaseControl ControlUnderMouse
+		{
+			get
+			{
+				BaseControl found = null;
+				foreach (BaseControl control in controls)
+				{
+					Position position = control.DerivedPosition;
+					if (mousePosition.X >= position.X && mousePosition.X < position.X + control.Size.Width &&
+						mousePosition.Y >= position.Y && mousePosition.Y < position.Y + control.Size.Height)
+						found = control;
+				}
+				return found;
+			}
 		}
 
 		internal static XmlSerializer XmlSerializer
@@ -58,6 +81,62 @@ namespace Miyagi.Core
 			MaterialScheme scheme = new MaterialScheme(name, controlType, fileName, createTextures);
 			materialSchemeList.Add(scheme);
 			return scheme;
+		}
+
+		/// <summary>
+		/// Hands a key press to the control that has the focus.
+		/// </summary>
+		public static void InjectKeyPressed(MOIS.KeyEvent e)
+		{
+			foreach (BaseControl control in controls)
+			{
+				if (control.Focused)
+				{
+					control.OnKeyPressed(e.ToKeyEvent());
+					return;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Moves the mouse: the topmost control under it gets OnMouseEnter, the one it leaves
+		/// OnMouseLeave.
+		/// </summary>
+		public static void InjectMouseMoved(int x, int y)
+		{
+			mousePosition = new Position(x, y);
+			BaseControl control = ControlUnderMouse;
+			if (control == mouseOverControl) return;
+			if (mouseOverControl != null) mouseOverControl.OnMouseLeave();
+			mouseOverControl = control;
+			if (control != null) control.OnMouseEnter();
+		}
+
+		/// <summary>
+		/// Presses a mouse button: the control under the mouse takes the focus and is pressed.
+		/// </summary>
+		public static void InjectMousePressed(MouseButtonID id)
+		{
+			BaseControl pressed = ControlUnderMouse;
+			foreach (BaseControl control in controls)
+			{
+				if (control != pressed) control.Focused = false;
+			}
+
+			if (pressed != null)
+			{
+				pressed.Focused = true;
+				pressed.OnMousePressed(id.ToMouseButton());
+			}
+		}
+
+		/// <summary>
+		/// Releases a mouse button over the control under the mouse.
+		/// </summary>
+		public static void InjectMouseReleased(MouseButtonID id)
+		{
+			BaseControl released = ControlUnderMouse;
+			if (released != null) released.OnMouseReleased(id.ToMouseButton());
 		}
 
 		#endregion Methods
