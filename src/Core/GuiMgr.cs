@@ -1,8 +1,11 @@
 using System;
 using System.Collections.ObjectModel;
 using Miyagi.Controls;
+using Miyagi.Controls.Elements;
 using Miyagi.Internals;
+using Miyagi.Rendering;
 using Miyagi.Serialization;
+using Mogre;
 using MOIS;
 
 namespace Miyagi.Core
@@ -17,7 +20,9 @@ namespace Miyagi.Core
 		private static Collection<BaseControl> controls = new Collection<BaseControl>();
 		private static BaseControl mouseOverControl;
 		private static Position mousePosition;
+		private static ManualObject manualObject;
 		private static MaterialSchemeCollection materialSchemeList = new MaterialSchemeCollection();
+		private static RenderTarget renderTarget;
 		private static XmlSerializer xmlSerializer = new XmlSerializer();
 
 		#endregion Fields
@@ -84,6 +89,44 @@ namespace Miyagi.Core
 		}
 
 		/// <summary>
+		/// Prepares drawing: the controls are drawn into one manual object in screen space of the
+		/// primary render target.
+		/// </summary>
+		public static void Initialise(Root root, SceneManager sceneManager)
+		{
+			renderTarget = root.GetPrimaryRenderTarget();
+			manualObject = sceneManager.CreateManualObject("GuiMgr");
+			manualObject.UseIdentityProjection = true;
+			manualObject.UseIdentityView = true;
+			sceneManager.RootSceneNode.AttachObject(manualObject);
+		}
+
+		/// <summary>
+		/// Updates every control and draws them, later ones on top. Call once a frame.
+		/// </summary>
+		public static void Update()
+		{
+			foreach (BaseControl control in controls)
+			{
+				control.Update();
+				control.UpdateType = UpdateTypes.None;
+			}
+
+			manualObject.Clear();
+			foreach (BaseControl control in controls)
+			{
+				// Each class appends its background elements after its base's foreground ones.
+				Collection<BaseElement> elements = control.Elements;
+				for (int i = elements.Count - 1; i >= 0; i--)
+				{
+					Sprite sprite = elements[i].Sprites;
+					if (sprite != null && !string.IsNullOrEmpty(sprite.TextureName))
+						Draw(sprite);
+				}
+			}
+		}
+
+		/// <summary>
 		/// Hands a key press to the control that has the focus.
 		/// </summary>
 		public static void InjectKeyPressed(MOIS.KeyEvent e)
@@ -137,6 +180,32 @@ namespace Miyagi.Core
 		{
 			BaseControl released = ControlUnderMouse;
 			if (released != null) released.OnMouseReleased(id.ToMouseButton());
+		}
+
+		private static void Draw(Sprite sprite)
+		{
+			manualObject.Begin(sprite.TextureName, RenderOperation.OperationTypes.OT_TRIANGLE_LIST);
+			for (int i = 0; i < sprite.QuadCount; i++)
+			{
+				Quad quad = sprite.GetQuad(i);
+				DrawVertex(quad.Left, quad.Top, quad.U1, quad.V1, sprite.Colour);
+				DrawVertex(quad.Left, quad.Bottom, quad.U1, quad.V2, sprite.Colour);
+				DrawVertex(quad.Right, quad.Top, quad.U2, quad.V1, sprite.Colour);
+				DrawVertex(quad.Right, quad.Top, quad.U2, quad.V1, sprite.Colour);
+				DrawVertex(quad.Left, quad.Bottom, quad.U1, quad.V2, sprite.Colour);
+				DrawVertex(quad.Right, quad.Bottom, quad.U2, quad.V2, sprite.Colour);
+			}
+			manualObject.End();
+		}
+
+		/// <summary>
+		/// Draws a vertex given in pixels, in the -1 to 1 space of the render target.
+		/// </summary>
+		private static void DrawVertex(float x, float y, float u, float v, ColourValue colour)
+		{
+			manualObject.Position(2 * x / renderTarget.Width - 1, 1 - 2 * y / renderTarget.Height, 0);
+			manualObject.TextureCoord(u, v);
+			manualObject.Colour(colour);
 		}
 
 		#endregion Methods
