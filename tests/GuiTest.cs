@@ -1,4 +1,5 @@
 using System;
+using Miyagi.Controls;
 using Miyagi.Core;
 using Xunit;
 
@@ -13,8 +14,12 @@ namespace Miyagi.Tests
 	{
 		public void Dispose()
 		{
-			while (GuiMgr.Controls.Count > 0) GuiMgr.Controls[0].Dispose();
+			// Cleared first, so that a control left half made by a failed test spoils no other.
+			BaseControl[] made = new BaseControl[GuiMgr.Controls.Count];
+			GuiMgr.Controls.CopyTo(made, 0);
+			GuiMgr.Controls.Clear();
 			GuiMgr.MaterialSchemeList.Clear();
+			foreach (BaseControl control in made) control.Dispose();
 		}
 	}
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Reflection;
+using System.Xml;
 using Miyagi.Controls;
 using Miyagi.Controls.Elements;
 using Miyagi.Internals;
@@ -99,6 +101,22 @@ namespace Miyagi.Core
 			manualObject.UseIdentityProjection = true;
 			manualObject.UseIdentityView = true;
 			sceneManager.RootSceneNode.AttachObject(manualObject);
+		}
+
+		/// <summary>
+		/// Loads the controls of a layout file: each child element of the document element is a
+		/// control whose element name is its class, with its properties as child elements.
+		/// </summary>
+		public static void LoadLayout(string fileName)
+		{
+			XmlDocument document = new XmlDocument();
+			document.Load(fileName);
+			foreach (XmlNode node in document.DocumentElement.ChildNodes)
+			{
+				if (node.NodeType != XmlNodeType.Element) continue;
+				Type type = typeof(BaseControl).Assembly.GetType(typeof(BaseControl).Namespace + "." + node.Name, true);
+				Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { node }, null);
+			}
 		}
 
 		/// <summary>
