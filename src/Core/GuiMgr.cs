@@ -20,10 +20,10 @@ namespace Miyagi.Core
 		#region Fields
 
 		private static Collection<BaseControl> controls = new Collection<BaseControl>();
-		private static BaseControl mouseOverControl;
-		private static Position mousePosition;
 		private static ManualObject manualObject;
 		private static MaterialSchemeCollection materialSchemeList = new MaterialSchemeCollection();
+		private static BaseControl mouseOverControl;
+		private static Position mousePosition;
 		private static RenderTarget renderTarget;
 		private static XmlSerializer xmlSerializer = new XmlSerializer();
 

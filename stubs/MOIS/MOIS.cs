@@ -19,9 +19,7 @@ namespace MOIS
 	/// </summary>
 	public enum KeyCode
 	{
-		KC_ESCAPE = 0x01,
-		KC_A = 0x1E,
-		KC_SPACE = 0x39
+		KC_A = 0x1E
 	}
 
 	public class KeyEvent
