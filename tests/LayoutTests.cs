@@ -1,5 +1,7 @@
 using Miyagi.Controls;
 using Miyagi.Core;
+using Miyagi.Internals;
+using Mogre;
 using Xunit;
 
 namespace Miyagi.Tests
@@ -42,6 +44,13 @@ namespace Miyagi.Tests
 			Assert.Equal("Chk.Checked", sound.Texture.FileName);
 			Assert.Same(sound.MaterialScheme, GuiMgr.MaterialSchemeList["Chk"]);
 			Assert.Equal(2, GuiMgr.MaterialSchemeList.Count);
+		}
+
+		[Fact]
+		public void QuaternionTextReadsBackInTheOrderItIsWritten()
+		{
+			Quaternion q = new Quaternion(1, 2, 3, 4).ToInvariant().ToQuaternion();
+			Assert.Equal(new float[] { 1, 2, 3, 4 }, new float[] { q.w, q.x, q.y, q.z });
 		}
 	}
 }

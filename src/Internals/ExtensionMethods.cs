@@ -130,10 +130,10 @@ namespace Miyagi.Internals
 		{
 			string[] temp = ConvertHelper(self, "Quaternion");
 			return new Quaternion(
-					Single.Parse(temp[3], NumberFormatInfo.InvariantInfo),
 					Single.Parse(temp[0], NumberFormatInfo.InvariantInfo),
 					Single.Parse(temp[1], NumberFormatInfo.InvariantInfo),
-					Single.Parse(temp[2], NumberFormatInfo.InvariantInfo));
+					Single.Parse(temp[2], NumberFormatInfo.InvariantInfo),
+					Single.Parse(temp[3], NumberFormatInfo.InvariantInfo));
 		}
 
 		internal static Vector4 ToVector4(this String self)

@@ -21,7 +21,7 @@ namespace Miyagi.Internals.EditorHelper
 		}
 		public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
 		{
-			if (destinationType == typeof(Position))
+			if (destinationType == typeof(string))
 			{
 				return true;
 			}
