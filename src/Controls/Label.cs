@@ -40,7 +40,7 @@ namespace Miyagi.Controls
 		/// </summary>
 		/// <param name="name">The name of the control. Must be unique</param>
 		public Label(string name)
-			: this(name, Miyagi.Core.Size.Zero)
+			: this(name, Size.Zero)
 		{ }
 
 		/// <summary>
@@ -49,7 +49,7 @@ namespace Miyagi.Controls
 		/// <param name="name">The name of the control. Must be unique.</param>
 		/// <param name="size">The size of the control.</param>
 		public Label(string name, Size size)
-			: this(name, size, new Miyagi.Core.Position(0, 0))
+			: this(name, size, new Position(0, 0))
 		{ }
 
 		/// <summary>
