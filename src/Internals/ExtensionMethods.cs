@@ -92,8 +92,7 @@ namespace Miyagi.Internals
 			// cast straight to ConsoleKey, e.g. 0x41 becomes ConsoleKey.A. Unmapped codes become
 			// 0. The modifiers are always empty.
 			int virtualKey = Keyboard.ScanCodeToVirtualKey((int)self.key);
-			ConsoleKey ck = (ConsoleKey)virtualKey;
-			return new Miyagi.Controls.Events.KeyEvent(ck, default(ConsoleModifiers));
+			return new Miyagi.Controls.Events.KeyEvent((ConsoleKey)virtualKey, default(ConsoleModifiers));
 		}
 
 		internal static MouseButtonID ToMoisMouseButton(this MouseButton self)

@@ -87,8 +87,7 @@ namespace Miyagi.Internals.EditorHelper
 		}
 		public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes)
 		{
-			PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(value, attributes);
-			return pdc;
+			return TypeDescriptor.GetProperties(value, attributes);
 		}
 		public override bool GetPropertiesSupported(ITypeDescriptorContext context)
 		{
